@@ -51,8 +51,8 @@ public class BuildingLogic : MonoBehaviour
                 s_pINV.woodAmount -= 20;
                 roofObj.SetActive(true);
                 s_pINV.UpdateList();
-                s_masterRef.tableJalvozoBuildText.SetActive(false);
-                s_masterRef.tableJalvozoBuildTrigger.SetActive(false);
+                s_masterRef.tableKirrianBuildText.SetActive(false);
+                s_masterRef.tableKirrianBuildTrigger.SetActive(false);
                 buildingSounds.Play();
                 roofBuilt = true;
                 buildRoof = false;

@@ -22,8 +22,8 @@ public class MasterReferencer : MonoBehaviour
     public GameObject functionsPanel;
 
     public GameObject firePlaceUI;
-    public GameObject tableJalvozoBuildText;
-    public GameObject tableJalvozoBuildTrigger;
+    public GameObject tableKirrianBuildText;
+    public GameObject tableKirrianBuildTrigger;
     public GameObject twigGroup;
     public GameObject fireplaceTrigger;
     public GameObject campfireOutisde;
@@ -75,8 +75,8 @@ public class MasterReferencer : MonoBehaviour
         inventoryUIRef = GameObject.Find("InventoryUI");
 
         firePlaceUI = GameObject.Find("FirePlaceUI");
-        tableJalvozoBuildText = GameObject.Find("TableJalvozoBuildText");
-        tableJalvozoBuildTrigger = GameObject.Find("TableJalvozoBuildTrigger");
+        tableKirrianBuildText = GameObject.Find("TableJalvozoBuildText");
+        tableKirrianBuildTrigger = GameObject.Find("TableJalvozoBuildTrigger");
         twigGroup = GameObject.Find("TwigGroup");
         fireplaceTrigger = GameObject.Find("FireplaceTrigger");
         campfireOutisde = GameObject.Find("CampfireOutside");
