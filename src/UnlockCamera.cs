@@ -7,19 +7,17 @@ public class UnlockCamera : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Only the lock state depends on LockAndhide. The visibility set below is overwritten, so
-        // the cursor always ends hidden.
+        // LockAndhide on locks and hides the cursor; off frees and shows it.
         if(LockAndhide)
         {
             Cursor.lockState = CursorLockMode.Locked;
         }
-        Cursor.visible = true;
+        Cursor.visible = !LockAndhide;
 
         if (!LockAndhide)
         {
             Cursor.lockState = CursorLockMode.None;
         }
-        Cursor.visible = false;
     }
 
     // Update is called once per frame
