@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class StartTests
+{
+    /// <summary>Runs the action and gives back what it wrote on standard output.</summary>
+    public static string Output(Action action)
+    {
+        TextWriter before = Console.Out;
+        var writer = new StringWriter();
+        Console.SetOut(writer);
+        try { action(); } finally { Console.SetOut(before); }
+        return writer.ToString();
+    }
+
+    [Fact] // J01
+    public void MainMenuOpensTheLevelAndDayZero()
+    {
+        Game.Start();
+        Game.Run(0.1f);
+        Assert.Equal(new[] { "Main Menu" }, SceneManager.loadedScenes);
+        Assert.Equal((CursorLockMode.None, true), (Cursor.lockState, Cursor.visible));
+        Game.Click("ExitGame");
+        Assert.True(Application.quitRequested);
+        Game.StartLevel();
+        Assert.Equal(new[] { Scenes.Level, "Day0" }, SceneManager.loadedScenes);
+        Assert.StartsWith("Day Zero", Game.Get<Text>("DayFadeIn").text);
+    }
+
+    [Fact] // J01: a menu with no level set logs its error
+    public void MenuWithNoLevelLogsItsError()
+    {
+        Game.Start();
+        Game.Get<MainMenuLogic>("MainMenu").enabled = false;
+        string said = Output(() =>
+        {
+            new GameObject("Menu2").AddComponent<MainMenuLogic>();
+            Game.Run(Game.Frame);
+        });
+        Assert.Contains("Error: You haven't assigned a scene to load", said);
+    }
+
+    [Fact] // J33
+    public void KysHidesItsObjectAtStart()
+    {
+        Game.StartLevel();
+        Assert.False(GameObject.Find("Kys"));
+        Assert.Null(GameObject.Find("Kys"));
+    }
+}
