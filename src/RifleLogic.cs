@@ -42,6 +42,8 @@ public class RifleLogic : MonoBehaviour
         playerInv = GameObject.Find("MasterLogic").GetComponent<PlayerInventory>();
         s_weaponChange = GameObject.Find("WeaponList").GetComponent<weaponChange>();
         masterRef = GameObject.Find("Referencer").GetComponent<MasterReferencer>();
+        uiRifleMax = masterRef.rifleMaxAmmo.GetComponent<Text>();
+        uiRifleClip = masterRef.rifleClipcount.GetComponent<Text>();
         gunShot = GameObject.Find("RifleShootSFX").GetComponent<AudioSource>();
         rifleBolt = GameObject.Find("RifleCockSFX").GetComponent<AudioSource>();
         if (gunShot == null)
