@@ -103,7 +103,8 @@ public class PauseMenuLogic : MonoBehaviour
 
     public void ToMainMenu()
     {
-        // Loads in single mode, replacing all scenes, but timeScale stays whatever it was set to.
+        // Loads in single mode, replacing all scenes, with time running again as Resume does.
+        Time.timeScale = 1;
         SceneManager.LoadScene("Main Menu");
     }
 
