@@ -41,12 +41,13 @@ public static class Game
         }
     }
 
-    /// <summary>Holds keys ("w", "shift+w", "mouse0", "e"...) together for some seconds, then lets go.</summary>
+    /// <summary>Holds keys ("w", "shift+w", "mouse0", "e"...) together for some seconds, then lets go for a frame.</summary>
     public static void Hold(string keys, float seconds)
     {
         SetKeys(keys, true);
         Run(seconds);
         SetKeys(keys, false);
+        Run(Frame);
     }
 
     public static void Press(string key) => Hold(key, Frame);

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -9,16 +7,6 @@ using Xunit;
 
 public class StartTests
 {
-    /// <summary>Runs the action and gives back what it wrote on standard output.</summary>
-    public static string Output(Action action)
-    {
-        TextWriter before = Console.Out;
-        var writer = new StringWriter();
-        Console.SetOut(writer);
-        try { action(); } finally { Console.SetOut(before); }
-        return writer.ToString();
-    }
-
     [Fact] // J01
     public void MainMenuOpensTheLevelAndDayZero()
     {
@@ -38,7 +26,7 @@ public class StartTests
     {
         Game.Start();
         Game.Get<MainMenuLogic>("MainMenu").enabled = false;
-        string said = Output(() =>
+        string said = Play.Output(() =>
         {
             new GameObject("Menu2").AddComponent<MainMenuLogic>();
             Game.Run(Game.Frame);
