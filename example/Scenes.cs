@@ -323,7 +323,7 @@ public static class Scenes
         var crash = Add<FadeUI>(Obj("CrashSiteLabel", At(5, -5)));
         (crash.myString, crash.fadeTime, crash.checkTextAutomatically, crash.makeCanvasLookAtCamera) = ("Crash site", 2, true, true);
         Labelled(crash.gameObject);
-        var note = Add<PickUp>(Obj("NoteLabel", At(-5, -5)));
+        var note = Add<PickUp>(Obj("NoteLabel", At(-3, -5)));
         (note.myString, note.fadeTime) = ("A note", 2);
         Labelled(note.gameObject);
 

@@ -42,3 +42,16 @@ public class StartTests
         Assert.Null(GameObject.Find("Kys"));
     }
 }
+
+public class QuitTests
+{
+    [Fact] // J32
+    public void QuittingSendsWholeSecondsPlayedOnce()
+    {
+        Game.StartLevel();
+        Game.Run(3);
+        string said = Play.Output(UnityEngine.Application.Quit);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(said, "Analytics: PlayerStats"));
+        Assert.Contains("Analytics: PlayerStats TimeSpentPlaying=3\n", said);
+    }
+}
