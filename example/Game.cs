@@ -10,12 +10,14 @@ public static class Game
 {
     public const float Frame = 1f / 60;
     static List<string> scenes = new List<string>();
+    static string held = "";
 
     /// <summary>Clears the world and opens the Main Menu.</summary>
     public static void Start()
     {
         Engine.Reset();
         scenes.Clear();
+        held = "";
         Scenes.Register();
         SceneManager.LoadScene("Main Menu");
         Run(Frame);
@@ -30,7 +32,14 @@ public static class Game
         Run(0.1f);
     }
 
+    /// <summary>Lets go of held keys and runs frames for some seconds.</summary>
     public static void Run(float seconds)
+    {
+        Release("");
+        Frames(seconds);
+    }
+
+    static void Frames(float seconds)
     {
         for (int i = (int)Math.Round(seconds / Frame); i > 0 && !Application.quitRequested; i--)
         {
@@ -41,20 +50,36 @@ public static class Game
         }
     }
 
-    /// <summary>Holds keys ("w", "shift+w", "mouse0", "e"...) together for some seconds, then lets go for a frame.</summary>
+    /// <summary>
+    /// Holds keys ("w", "shift+w", "mouse0", "e"...) together for some seconds. They stay held until the
+    /// next command, so "hold mouse1 1" then "hold mouse1+mouse0 0.1" keeps mouse1 down throughout.
+    /// </summary>
     public static void Hold(string keys, float seconds)
     {
+        keys = keys.ToLowerInvariant();
+        Release(keys);
         SetKeys(keys, true);
-        Run(seconds);
-        SetKeys(keys, false);
+        held = keys;
+        Frames(seconds);
+    }
+
+    /// <summary>One frame down, one frame up.</summary>
+    public static void Press(string key)
+    {
+        Hold(key, Frame);
         Run(Frame);
     }
 
-    public static void Press(string key) => Hold(key, Frame);
+    static void Release(string keep)
+    {
+        foreach (string key in held.Split('+', StringSplitOptions.RemoveEmptyEntries))
+            if (!keep.Split('+').Contains(key)) SetKeys(key, false);
+        held = "";
+    }
 
     static void SetKeys(string keys, bool down)
     {
-        foreach (string key in keys.ToLowerInvariant().Split('+'))
+        foreach (string key in keys.Split('+'))
         {
             if (key == "w" || key == "s") Input.SetAxis("Vertical", down ? (key == "w" ? 1 : -1) : 0);
             else if (key == "a" || key == "d") Input.SetAxis("Horizontal", down ? (key == "d" ? 1 : -1) : 0);

@@ -373,9 +373,9 @@ public static class Scenes
         (fire.pos1, fire.pos2, fire.pos3) = (spots[0], spots[1], spots[2]);
 
         GameObject rocks = Obj("Rocks");
-        GameObject node = Obj("StoneNode", At(-10, -10), rocks.transform, tag: "StoneNode");
+        GameObject node = Obj("StoneNode", At(-10, -10, 1.5f), rocks.transform, tag: "StoneNode");
         node.transform.localScale = Vector3.one * 30;
-        Box(node, Vector3.one * 0.1f, center: new Vector3(0, 0.05f, 0));
+        Box(node, Vector3.one * 0.1f);
         Add<StoneNodeLogic>(node).rock = rock;
         Add<Outline>(node).enabled = false;
         Add<OutlineDetectee>(node);
