@@ -34,6 +34,13 @@ public static class Play
         Game.Run(0.1f);
     }
 
+    public static void Craft(string craft, int wood = 10, int stone = 10)
+    {
+        (Inventory.woodAmount, Inventory.stoneAmount) = (wood, stone);
+        Game.Click(craft);
+        Game.Run(0.1f);
+    }
+
     public static PlayerInventory Inventory => Game.Get<PlayerInventory>("MasterLogic");
     public static PlayerStats Stats => Game.Get<PlayerStats>("MasterLogic");
 }

@@ -27,23 +27,21 @@ public class WeaponTests
         Game.Run(0.1f);
         Assert.Equal(35, Game.Get<AnimalHealth>("Deer").health);
         Assert.Equal(("5", "6"), (clip.text, reserve.text));
+        Play.Inventory.rifleAmmoAmount = 0;
+        Game.Run(2.5f);
+        Game.Press("r");
+        Game.Run(4.6f);
+        Assert.Equal(("5", "0"), (clip.text, reserve.text));
     }
 }
 
 public class MeleeTests
 {
-    static void Craft(string craft, int wood = 10, int stone = 10)
-    {
-        (Play.Inventory.woodAmount, Play.Inventory.stoneAmount) = (wood, stone);
-        Game.Click(craft);
-        Game.Run(0.1f);
-    }
-
     [Fact] // J09
     public void AxeFellsATreeThenSplitsIt()
     {
         Game.StartLevel();
-        Craft("CraftAxe");
+        Play.Craft("CraftAxe");
         Play.MoveTo(12, 7);
         var tree = GameObject.Find("Tree(Clone)").GetComponent<TreeLogic>();
         Game.Hold("mouse0", 2.5f);
@@ -64,7 +62,7 @@ public class MeleeTests
         Game.StartLevel();
         Play.NextDay();
         Game.Hold("mouse0", 1.2f);
-        Craft("CraftBow", 30);
+        Play.Craft("CraftBow", 30);
         Game.Hold("mouse0", 1.2f);
         Game.Run(0.1f);
         Assert.Empty(Object.FindObjectsOfType<ArrowLogic>());
@@ -94,7 +92,7 @@ public class MeleeTests
     {
         Game.StartLevel();
         Play.NextDay();
-        Craft("CraftSpear");
+        Play.Craft("CraftSpear");
         Game.Get<DeerFleeing>("Deer").enabled = false;
         var deer = Game.Get<AnimalHealth>("Deer");
         Play.MoveTo(0, 41.5f);
