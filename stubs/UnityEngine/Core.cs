@@ -27,9 +27,10 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject copy = GameObject.Clone(source, null, map);
             copy.name = source.name + "(Clone)";
+            copy.activeSelf_ = true;
             foreach (Object o in map.Values)
                 if (o is Component c) c.Remap(map);
-            Engine.Activate(copy);
+            Engine.Refresh(copy);
             return (T)map[original];
         }
 
@@ -91,7 +92,7 @@ namespace UnityEngine
         {
             var c = new T();
             Attach(c);
-            if (c is Behaviour b) Engine.Refresh(b);
+            if (c is MonoBehaviour m) Engine.Refresh(m);
             return c;
         }
 
@@ -217,16 +218,14 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         bool enabled_ = true;
-        internal bool awoken, isOn;
-        public bool enabled { get => enabled_; set { enabled_ = value; Engine.Refresh(this); } }
+        public bool enabled { get => enabled_; set { enabled_ = value; if (this is MonoBehaviour m) Engine.Refresh(m); } }
         public bool isActiveAndEnabled => enabled_ && !destroyed && gameObject.activeInHierarchy;
-        internal override void ResetCopy() { awoken = false; isOn = false; }
     }
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started;
-        internal override void ResetCopy() { base.ResetCopy(); started = false; }
+        internal bool awoken, isOn, started;
+        internal override void ResetCopy() => awoken = isOn = started = false;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -161,7 +161,7 @@ namespace UnityEngine
         static System.Random source = new System.Random(0);
         public static void InitState(int seed) => source = new System.Random(seed);
         public static int Range(int min, int max) => max <= min ? min : source.Next(min, max);
-        public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
+        public static float Range(float min, float max) => min + (float)(source.Next(1 << 24) / (double)((1 << 24) - 1)) * (max - min);
         public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
 
         public static Vector3 insideUnitSphere

@@ -15,7 +15,7 @@ namespace UnityEngine
         string current;
         float played;
 
-        internal override void ResetCopy() { base.ResetCopy(); bools = new Dictionary<string, bool>(bools); current = null; }
+        internal override void ResetCopy() { bools = new Dictionary<string, bool>(bools); current = null; }
         string State => current ?? defaultState;
 
         public void Play(string stateName)
@@ -52,7 +52,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool isPlaying { get; private set; }
-        internal override void ResetCopy() { base.ResetCopy(); isPlaying = false; }
+        internal override void ResetCopy() => isPlaying = false;
         public void Play() => isPlaying = true;
     }
 
