@@ -4,31 +4,29 @@ using Xunit;
 
 public class DayTests
 {
-    static bool Shown(string name) => GameObject.Find(name);
-
     [Fact] // J24: Day0
     public void DayZeroHidesLaterThingsAndTheCabinChangesTheWeather()
     {
         Game.StartLevel();
         foreach (string later in new[] { "AllDeer", "Rocks", "RoofSlates", "MagicalPath", "TwigGroup", "Radio", "LoneWolf", "FinishHeli", "BowPanel", "InventoryUI" })
-            Assert.False(Shown(later), later);
-        Assert.True(RenderSettings.fog && Shown("RiverBarrier"));
+            Assert.False(Play.Shown(later), later);
+        Assert.True(RenderSettings.fog && Play.Shown("RiverBarrier"));
         Assert.InRange(Game.Get<LightingManager>("MasterLogic").TimeOfDay, 20.5f, 20.6f);
         Play.PickUpAt(2, 3);
-        Assert.False(Shown("MagicalPath"));
+        Assert.False(Play.Shown("MagicalPath"));
         Play.PickUpAt(-2, 3);
-        Assert.True(Shown("MagicalPath") && Shown("PathInstructions"));
+        Assert.True(Play.Shown("MagicalPath") && Play.Shown("PathInstructions"));
 
         var day0 = Game.Get<Day0_Events>("Day0Events");
         Play.MoveTo(0, 20);
         Game.Run(0.1f);
-        Assert.Equal((false, false, true, true), (RenderSettings.fog, Shown("PlayerFog"), Shown("OutsideFog"), Shown("OutsideSnow")));
+        Assert.Equal((false, false, true, true), (RenderSettings.fog, Play.Shown("PlayerFog"), Play.Shown("OutsideFog"), Play.Shown("OutsideSnow")));
         day0.audioMixer.GetFloat("LowpassSimpleCutoffFreq", out float cutoff);
         Assert.Equal(2891, cutoff);
         Play.MoveTo(0, 0);
         Game.Run(0.1f);
         day0.audioMixer.GetFloat("LowpassSimpleCutoffFreq", out cutoff);
-        Assert.Equal((22000f, true, true), (cutoff, RenderSettings.fog, Shown("PlayerFog")));
+        Assert.Equal((22000f, true, true), (cutoff, RenderSettings.fog, Play.Shown("PlayerFog")));
     }
 
     [Fact] // J24: Day1 to Day4 and winning
@@ -37,22 +35,22 @@ public class DayTests
         Game.StartLevel();
         Play.NextDay();
         foreach (string shown in new[] { "AllDeer", "Rocks", "BowPanel", "Functions", "TableJalvozoBuildTrigger", "TwigGroup", "FireplaceTrigger", "CampfireOutsideOff", "BerryBush" })
-            Assert.True(Shown(shown), shown);
-        Assert.False(Shown("PlayerFog") || Shown("PlayerSnow"));
+            Assert.True(Play.Shown(shown), shown);
+        Assert.False(Play.Shown("PlayerFog") || Play.Shown("PlayerSnow"));
         Play.NextDay();
-        Assert.True(Shown("Radio") && Shown("LoneWolf"));
-        Assert.False(Shown("Wolfies"));
+        Assert.True(Play.Shown("Radio") && Play.Shown("LoneWolf"));
+        Assert.False(Play.Shown("Wolfies"));
         Play.PickUpAt(20, -20);
-        Assert.True(Shown("Wolfies"));
+        Assert.True(Play.Shown("Wolfies"));
         Play.NextDay();
-        Assert.True(Shown("WolfiesDay3") && Shown("BridgeUI"));
+        Assert.True(Play.Shown("WolfiesDay3") && Play.Shown("BridgeUI"));
         Play.NextDay();
         Assert.Equal(new[] { Scenes.Level, "Day4" }, SceneManager.loadedScenes);
-        Assert.True(Shown("FinishHeli"));
+        Assert.True(Play.Shown("FinishHeli"));
         Play.MoveTo(0, 80);
         Game.Run(0.1f);
         Game.Press("f");
-        Assert.True(Shown("HeliWinFade"));
+        Assert.True(Play.Shown("HeliWinFade"));
         Game.Run(1);
         Game.Press("f");
         Game.Run(1);

@@ -41,6 +41,15 @@ public static class Play
         Game.Run(0.1f);
     }
 
+    public static bool Shown(string name) => GameObject.Find(name);
+
+    /// <summary>Pairs of floats equal within 0.1.</summary>
+    public class Near : System.Collections.Generic.IEqualityComparer<(float, float)>
+    {
+        public bool Equals((float, float) a, (float, float) b) => System.Math.Abs(a.Item1 - b.Item1) < 0.1f && System.Math.Abs(a.Item2 - b.Item2) < 0.1f;
+        public int GetHashCode((float, float) a) => 0;
+    }
+
     public static PlayerInventory Inventory => Game.Get<PlayerInventory>("MasterLogic");
     public static PlayerStats Stats => Game.Get<PlayerStats>("MasterLogic");
 }

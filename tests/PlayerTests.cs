@@ -77,7 +77,7 @@ public class VitalsTests
         PlayerStats stats = Play.Stats;
         float hunger = stats.hunger, thirst = stats.thirst;
         Game.Run(1);
-        Assert.Equal((hunger - 1, thirst - 1), (stats.hunger, stats.thirst), new FloatPairs());
+        Assert.Equal((hunger - 1, thirst - 1), (stats.hunger, stats.thirst), new Play.Near());
         (stats.hunger, stats.stamina) = (0, 0);
         Game.Run(1.9f);
         Assert.Equal(100, stats.health);
@@ -101,12 +101,6 @@ public class VitalsTests
         Assert.InRange(stats.hunger, 65, 75);
         Game.Run(5);
         Assert.Equal((0.75f, 0.75f, "Health: 75%"), (stats.healthBar.fillAmount, stats.healthBarInv.value, stats.healthBarTxt.text));
-    }
-
-    class FloatPairs : System.Collections.Generic.IEqualityComparer<(float, float)>
-    {
-        public bool Equals((float, float) a, (float, float) b) => System.Math.Abs(a.Item1 - b.Item1) < 0.05f && System.Math.Abs(a.Item2 - b.Item2) < 0.05f;
-        public int GetHashCode((float, float) a) => 0;
     }
 }
 

@@ -38,7 +38,6 @@ public class StartTests
     public void KysHidesItsObjectAtStart()
     {
         Game.StartLevel();
-        Assert.False(GameObject.Find("Kys"));
         Assert.Null(GameObject.Find("Kys"));
     }
 }

@@ -4,8 +4,6 @@ using Xunit;
 
 public class WorldTests
 {
-    static bool Shown(string name) => GameObject.Find(name);
-
     [Fact] // J17
     public void BerryBushFeedsThenRegrows()
     {
@@ -15,11 +13,11 @@ public class WorldTests
         Play.MoveTo(15, 0);
         Game.Press("f");
         Assert.Equal(60, Play.Stats.hunger);
-        Assert.False(Shown("BerryText"));
+        Assert.False(Play.Shown("BerryText"));
         Game.Press("f");
         Assert.Equal(60, Play.Stats.hunger);
         Game.Run(60);
-        Assert.True(Shown("BerryText"));
+        Assert.True(Play.Shown("BerryText"));
     }
 
     [Fact] // J18
@@ -55,7 +53,7 @@ public class WorldTests
         Play.Inventory.woodAmount = 1;
         for (int i = 0; i < 4; i++) Game.Press("f");
         Assert.Equal((true, 0, 3, 1), (fire.isOn, Play.Inventory.woodAmount, fire.stuffToCook, Play.Inventory.rawMeatAmount));
-        Assert.True(Shown("CanvasOn") && Shown("Meat1") && Shown("Meat2") && Shown("Meat3"));
+        Assert.True(Play.Shown("CanvasOn") && Play.Shown("Meat1") && Play.Shown("Meat2") && Play.Shown("Meat3"));
         Game.Run(5);
         Game.Press("e");
         Assert.Equal(0, Play.Inventory.cookedMeatAmount);
@@ -65,7 +63,7 @@ public class WorldTests
         Assert.Equal((3, 0), (Play.Inventory.cookedMeatAmount, fire.stuffToCook));
         Game.Run(110);
         Assert.False(fire.isOn);
-        Assert.True(Shown("CanvasOff"));
+        Assert.True(Play.Shown("CanvasOff"));
     }
 
     [Fact] // J20
@@ -75,13 +73,13 @@ public class WorldTests
         Play.NextDay();
         Play.MoveTo(4, 24);
         Game.Press("f");
-        Assert.False(Shown("CabinFireplace"));
+        Assert.False(Play.Shown("CabinFireplace"));
         Play.Inventory.woodAmount = 1;
         Game.Press("f");
-        Assert.True(Shown("CabinFireplace"));
-        Assert.Equal((false, 0), (Shown("FirePlaceUI"), Play.Inventory.woodAmount));
+        Assert.True(Play.Shown("CabinFireplace"));
+        Assert.Equal((false, 0), (Play.Shown("FirePlaceUI"), Play.Inventory.woodAmount));
         Game.Run(300.1f);
-        Assert.Equal((false, true), (Shown("CabinFireplace"), Shown("FirePlaceUI")));
+        Assert.Equal((false, true), (Play.Shown("CabinFireplace"), Play.Shown("FirePlaceUI")));
     }
 
     [Fact] // J21
@@ -96,11 +94,11 @@ public class WorldTests
         Assert.False(roof.roofBuilt);
         Play.Inventory.woodAmount = 50;
         Game.Press("f");
-        Assert.True(roof.roofBuilt && Shown("RoofSlates"));
-        Assert.False(Shown("TableJalvozoBuildText") || Shown("TableJalvozoBuildTrigger"));
+        Assert.True(roof.roofBuilt && Play.Shown("RoofSlates"));
+        Assert.False(Play.Shown("TableJalvozoBuildText") || Play.Shown("TableJalvozoBuildTrigger"));
         Play.MoveTo(0, 56);
         Game.Press("f");
-        Assert.Equal((0, true, false), (Play.Inventory.woodAmount, Shown("AllBridgePlanks"), Shown("RiverBarrier")));
+        Assert.Equal((0, true, false), (Play.Inventory.woodAmount, Play.Shown("AllBridgePlanks"), Play.Shown("RiverBarrier")));
         Game.Hold("w", 2);
         Assert.True(Play.Player.position.z > Scenes.At(0, 62).z);
     }
@@ -138,13 +136,13 @@ public class WorldTests
         Play.Stats.health = 50;
         Play.MoveTo(-4, 24);
         Game.Press("f");
-        Assert.True(Shown("DayFadeOut"));
+        Assert.True(Play.Shown("DayFadeOut"));
         Game.Run(5.6f);
         Assert.Equal(new[] { Scenes.Level, "Day1" }, SceneManager.loadedScenes);
-        Assert.Equal((50f, 7f), (Play.Stats.health, Game.Get<LightingManager>("MasterLogic").TimeOfDay), new Near());
+        Assert.Equal((50f, 7f), (Play.Stats.health, Game.Get<LightingManager>("MasterLogic").TimeOfDay), new Play.Near());
         Assert.StartsWith("Day One", Game.Get<UnityEngine.UI.Text>("DayFadeIn").text);
 
-        Assert.True(Shown("SleepTooEarly"));
+        Assert.True(Play.Shown("SleepTooEarly"));
         Play.MoveTo(-4, 30);
         Game.Run(0.1f);
         Play.MoveTo(-4, 24);
@@ -161,11 +159,5 @@ public class WorldTests
         Game.Run(5.6f);
         Assert.Equal(new[] { Scenes.Level, "Day2" }, SceneManager.loadedScenes);
         Assert.Equal(100, Play.Stats.health);
-    }
-
-    class Near : System.Collections.Generic.IEqualityComparer<(float, float)>
-    {
-        public bool Equals((float, float) a, (float, float) b) => System.Math.Abs(a.Item1 - b.Item1) < 0.1f && System.Math.Abs(a.Item2 - b.Item2) < 0.1f;
-        public int GetHashCode((float, float) a) => 0;
     }
 }
