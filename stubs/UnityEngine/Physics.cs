@@ -122,7 +122,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        static List<(Collider, Collider)> touching = new List<(Collider, Collider)>();
         internal static void Clear() => touching.Clear();
 
         internal static List<Collider> Blockers(GameObject self) =>
@@ -185,12 +185,15 @@ namespace UnityEngine
                     }
                 }
             }
-            var now = new HashSet<(Collider, Collider)>();
+            var now = new List<(Collider, Collider)>();
             colliders = colliders.FindAll(c => c.Usable);
             foreach (Collider a in colliders.FindAll(c => c.Moving))
                 foreach (Collider b in colliders)
-                    if ((a.isTrigger || b.isTrigger) && a.gameObject.Root != b.gameObject.Root && a.bounds.Overlaps(b.bounds, 0))
-                        now.Add(a.id < b.id ? (a, b) : (b, a));
+                {
+                    var pair = a.id < b.id ? (a, b) : (b, a);
+                    if ((a.isTrigger || b.isTrigger) && a.gameObject.Root != b.gameObject.Root && a.bounds.Overlaps(b.bounds, 0) && !now.Contains(pair))
+                        now.Add(pair);
+                }
             foreach (var pair in now)
                 Notify(pair, touching.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
             foreach (var pair in touching)
