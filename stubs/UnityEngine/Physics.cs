@@ -175,7 +175,8 @@ namespace UnityEngine
                     body.transform.position += move / steps;
                     foreach (Collider mine in own)
                     {
-                        Collider other = colliders.Find(c => !c.isTrigger && c.gameObject.Root != body.gameObject.Root && c.bounds.Overlaps(mine.bounds));
+                        Bounds box = mine.bounds;
+                        Collider other = colliders.Find(c => !c.isTrigger && c.gameObject.Root != body.gameObject.Root && c.bounds.Overlaps(box));
                         if (other == null) continue;
                         body.velocity = Vector3.zero;
                         body.resting = true;
