@@ -40,8 +40,9 @@ public class SpearLogic : MonoBehaviour
         s_PInv = GameObject.Find("MasterLogic").GetComponent<PlayerInventory>();
         mainCamera = GameObject.Find("Camera").GetComponent<Camera>();
 
-        spearUI = GameObject.Find("SpearUI"); //spear counter display
-        spearCounterUI = GameObject.Find("SpearCount").GetComponent<Text>();
+        spearUI = GameObject.Find("---UI---").transform.Find("SpearUI").gameObject; //spear counter display, hidden if the last spear was thrown
+        spearCounterUI = spearUI.transform.Find("SpearCount").GetComponent<Text>();
+        spearUI.SetActive(true);
     }
 
     /// <summary>

@@ -109,7 +109,11 @@ public class MeleeTests
         Assert.Equal((0, 4f), (Play.Inventory.spearCount, deer.health));
         Assert.Equal(0, GameObject.Find("WeaponList").transform.childCount);
         Play.PickUpAt(0, 41.5f);
-        Assert.Equal((1, 1), (Play.Inventory.spearCount, GameObject.Find("WeaponList").transform.childCount));
+        Assert.Equal((1, 1, "1"), (Play.Inventory.spearCount, GameObject.Find("WeaponList").transform.childCount, Game.Get<Text>("SpearCount").text));
+        Game.Hold("mouse1", 1);
+        Game.Hold("mouse1+mouse0", 0.1f);
+        Game.Run(1);
+        Assert.Equal(0, Play.Inventory.spearCount);
     }
 
     [Fact] // J12
