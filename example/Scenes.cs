@@ -78,11 +78,11 @@ public static class Scenes
         return animator;
     }
 
-    static void Labelled(GameObject g)
+    static Text Labelled(GameObject g)
     {
         GameObject canvas = Child(g, "Canvas");
         Add<Canvas>(canvas);
-        Label(canvas, "Text");
+        return Label(canvas, "Text");
     }
 
     static GameObject Pickup(string name, int id, int amount, Vector3 position, Transform parent = null, bool label = true)
@@ -108,13 +108,14 @@ public static class Scenes
         GameObject g = Obj(name, position, parent, tag: "Enemy");
         Add<UnityEngine.AI.NavMeshAgent>(g);
         Anim(g, walk);
-        Add<Outline>(g).enabled = false;
-        Add<OutlineDetectee>(g);
         foreach (var (part, y, z, size) in new[] { ("Leg", 0.25f, 0f, new Vector3(0.3f, 0.5f, 0.3f)), ("Body", 1f, 0f, new Vector3(1, 1, 2)), ("Head", 1.5f, -1.2f, new Vector3(0.6f, 0.6f, 0.6f)) })
         {
             GameObject p = Obj(part, new Vector3(0, y, z), g.transform, tag: part);
             Box(p, size);
             Add<Rigidbody>(p);
+            if (part != "Body") continue;
+            Add<Outline>(p).enabled = false;
+            Add<OutlineDetectee>(p);
         }
         var health = Add<AnimalHealth>(g);
         health.maxHealth = 50; health.drop = meat; health.dropAmount = 2; health.corpseHealth = 3;
@@ -322,7 +323,7 @@ public static class Scenes
 
         var crash = Add<FadeUI>(Obj("CrashSiteLabel", At(5, -5)));
         (crash.myString, crash.fadeTime, crash.checkTextAutomatically, crash.makeCanvasLookAtCamera) = ("Crash site", 2, true, true);
-        Labelled(crash.gameObject);
+        Labelled(crash.gameObject).text = crash.myString;
         var note = Add<PickUp>(Obj("NoteLabel", At(-3, -5)));
         (note.myString, note.fadeTime) = ("A note", 2);
         Labelled(note.gameObject);
@@ -414,7 +415,7 @@ public static class Scenes
         GameObject[] pack = new GameObject[8];
         for (int i = 0; i < 8; i++)
         {
-            pack[i] = Obj("PackWolf" + i, At(-60 + 3 * i, -60), wolfSpawner.transform, false);
+            pack[i] = Obj("PackWolf" + i, new Vector3(3 * i, 0, 0), wolfSpawner.transform, false);
             Add<UnityEngine.AI.NavMeshAgent>(pack[i]);
             Add<WolfChase>(pack[i]).damage = 10;
         }

@@ -103,7 +103,8 @@ public class AnimalTests
         Assert.Null(GameObject.Find("PackWolf7"));
         Game.Get<ObjectivesLogic>("UILogic").objective6 = true;
         Game.Run(0.1f);
-        for (int i = 0; i < 8; i++) Assert.True(GameObject.Find("PackWolf" + i));
+        Vector3 spawner = GameObject.Find("WolfSpawner").transform.position;
+        for (int i = 0; i < 8; i++) Assert.True(Vector3.Distance(GameObject.Find("PackWolf" + i).transform.position, spawner) < 25);
     }
 
     [Fact] // J35

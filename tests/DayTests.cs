@@ -108,12 +108,13 @@ public class DayTests
     public void SurvivalSenseOutlinesWhatItTouchesForSevenSeconds()
     {
         Game.StartLevel();
+        Play.NextDay();
         var sense = Game.Get<SphereCollider>("SurvivalSense");
-        Outline outline = GameObject.Find("Tree(Clone)").GetComponent<Outline>();
+        Outline outline = GameObject.Find("Tree(Clone)").GetComponent<Outline>(), deer = GameObject.Find("Deer").GetComponentInChildren<Outline>();
         Game.Press("v");
         Assert.True(sense.enabled && Game.Get<SurvivalSenseLogic>("SurvivalSense").survivalSenseActive);
         Game.Run(1.6f);
-        Assert.True(outline.enabled);
+        Assert.True(outline.enabled && deer.enabled);
         Assert.Equal((50f, false), (sense.radius, sense.enabled));
         Game.Press("v");
         Assert.False(sense.enabled);

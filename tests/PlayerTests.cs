@@ -170,7 +170,7 @@ public class MenuTests
         Play.MoveTo(1, -5);
         Game.Run(1);
         Assert.True(crash.color.a > 0.5f && note.color.a > 0.5f);
-        Assert.Equal("A note", note.text);
+        Assert.Equal(("Crash site", "A note"), (crash.text, note.text));
         Vector3 facing = GameObject.Find("CrashSiteLabel").GetComponentInChildren<Canvas>().transform.forward;
         Assert.Equal(Camera.main.transform.forward.ToString(), facing.ToString());
         Play.MoveTo(0, 10);
