@@ -73,6 +73,7 @@ public class AnimalTests
         Game.Run(5);
         Assert.NotEqual(goal, wander.destination);
         Assert.InRange(Vector3.Distance(wander.destination, from), 0.1f, 10 + Vector3.Distance(from, goal));
+        Assert.Equal(Scenes.At(0, 0).y, wander.transform.position.y);
         Assert.Equal((10f, true), (Game.Get<NavMeshAgent>("Enemy").speed, Playing("Enemy", "a_Deer_Run")));
 
         float z = agent.transform.position.z;
@@ -99,6 +100,8 @@ public class AnimalTests
         Assert.Equal(90, Play.Stats.health);
         Game.Run(0.6f);
         Assert.Equal(80, Play.Stats.health);
+        Game.Hold("w", 1);
+        Assert.InRange(Play.Player.position.z - Scenes.At(10, 30).z, 4, 6);
 
         Assert.Null(GameObject.Find("PackWolf7"));
         Game.Get<ObjectivesLogic>("UILogic").objective6 = true;

@@ -180,7 +180,7 @@ namespace UnityEngine.AI
 
     public static class NavMesh
     {
-        /// <summary>The whole world is walkable: the point asked for is the point found.</summary>
+        /// <summary>Every point counts as on the mesh: the point asked for is the point found (agents keep to the ground as they move).</summary>
         public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
         {
             hit = new NavMeshHit { position = sourcePosition };
@@ -199,8 +199,10 @@ namespace UnityEngine.AI
         internal void Advance(float dt)
         {
             if (!hasPath) return;
-            Vector3 to = target - transform.position;
-            transform.position = to.magnitude <= speed * dt ? target : transform.position + to.normalized * (speed * dt);
+            Vector3 to = new Vector3(target.x - transform.position.x, 0, target.z - transform.position.z);
+            Vector3 next = transform.position + (to.magnitude <= speed * dt ? to : to.normalized * (speed * dt));
+            float ground = Physics.GroundBelow(next);
+            if (ground > float.NegativeInfinity) transform.position = new Vector3(next.x, ground, next.z);
         }
     }
 }

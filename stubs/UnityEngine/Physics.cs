@@ -75,7 +75,7 @@ namespace UnityEngine
             Bounds now = bounds;
             var sideways = new Bounds(now.center + new Vector3(motion.x, 0, motion.z), now.extents * 2);
             List<Collider> blockers = Physics.Blockers(gameObject);
-            if (blockers.Exists(b => b.bounds.Overlaps(sideways))) motion.x = motion.z = 0;
+            if (blockers.Exists(b => b.bounds.Overlaps(sideways) && !b.bounds.Overlaps(now))) motion.x = motion.z = 0;
             isGrounded = false;
             if (motion.y < 0)
             {
@@ -127,6 +127,20 @@ namespace UnityEngine
 
         internal static List<Collider> Blockers(GameObject self) =>
             Engine.Live<Collider>().FindAll(c => c.Usable && !c.isTrigger && c.gameObject.Root != self.Root);
+
+        /// <summary>The top of the highest still, solid collider under the point and not above it; -infinity where there is none.</summary>
+        internal static float GroundBelow(Vector3 point)
+        {
+            float top = float.NegativeInfinity;
+            foreach (Collider c in Engine.Live<Collider>())
+            {
+                if (!c.Usable || c.isTrigger) continue;
+                Bounds b = c.bounds;
+                if (b.min.x <= point.x && point.x <= b.max.x && b.min.z <= point.z && point.z <= b.max.z && b.max.y <= point.y + 1e-3f && !c.Moving)
+                    top = Math.Max(top, b.max.y);
+            }
+            return top;
+        }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -1)
         {
