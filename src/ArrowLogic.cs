@@ -65,9 +65,8 @@ public class ArrowLogic : MonoBehaviour
             pickupAble = true;
         }
 
-        // Leg hits only count while the arrow is not yet harmless; head and body hits have no such
-        // check.
-        if (col.collider.CompareTag("Enemy") || col.collider.CompareTag("Head") || col.collider.CompareTag("Body") || (col.collider.CompareTag("Leg") && !isHarmless))
+        // Hits only count while the arrow is not yet harmless.
+        if ((col.collider.CompareTag("Enemy") || col.collider.CompareTag("Head") || col.collider.CompareTag("Body") || col.collider.CompareTag("Leg")) && !isHarmless)
         {
 
             hitSomething = true;
@@ -97,7 +96,7 @@ public class ArrowLogic : MonoBehaviour
 
                 }
             }
-            // After the first animal hit, later leg contacts no longer deal damage.
+            // After the first animal hit, later contacts no longer deal damage.
             isHarmless = true;
         }
     }

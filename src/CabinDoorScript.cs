@@ -19,6 +19,7 @@ public class CabinDoorScript : MonoBehaviour
     public float fadeTime;
     public bool displayInfo;
     private Camera cameraToLookAt;
+    private bool playerInRange;
 
 	// Use this for initialization
 	void Start()
@@ -48,18 +49,21 @@ public class CabinDoorScript : MonoBehaviour
 		}
 		
         FadeText();
-		
+        // Key presses are read here, each frame, not in the physics callbacks.
+        if (playerInRange)
+            CheckPlayerLocation();
 	}
 
     private void OnTriggerStay(Collider other) //check if player is investigating door
 	{
 		if (other.CompareTag("Player"))
-		CheckPlayerLocation();
+		playerInRange = true;
 	}
     private void OnTriggerExit(Collider other) { //stop showing door text if player leaves
         if (other.tag == "Player")
         {
             displayInfo = false;
+            playerInRange = false;
         }
 
     }

@@ -16,7 +16,7 @@ public class DeerFleeing : MonoBehaviour
         // find fucntionality and speed dependent on the player being nearby.
         _agent = GetComponent<NavMeshAgent>();
         Player = GameObject.Find("Player");
-        deerAnimator.GetComponent<Animator>();
+        deerAnimator = GetComponent<Animator>();
 
     }
 

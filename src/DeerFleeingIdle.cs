@@ -15,7 +15,7 @@ public class DeerFleeingIdle : MonoBehaviour
     {
         _agent = GetComponent<NavMeshAgent>();
         Player = GameObject.Find("Player");
-        deerAnimator.GetComponent<Animator>();
+        deerAnimator = GetComponent<Animator>();
 
     }
 

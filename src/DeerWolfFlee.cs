@@ -17,7 +17,7 @@ public class DeerWolfFlee : MonoBehaviour
     {
         _agent = GetComponent<NavMeshAgent>();
         Wolf = GameObject.Find("Wolf");
-        deerAnimator.GetComponent<Animator>();
+        deerAnimator = GetComponent<Animator>();
     }
 
     // Update is called once per frame

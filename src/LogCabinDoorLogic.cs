@@ -14,7 +14,7 @@ public class LogCabinDoorLogic : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        doorsound.GetComponent<AudioSource>();
+        doorsound = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame

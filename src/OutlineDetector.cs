@@ -23,8 +23,11 @@ public class OutlineDetector : MonoBehaviour
         if (Input.GetKey(KeyCode.V) && timer <= 0)
         {
             mySphereCol.enabled = true;
-            // 3 seconds is the cooldown and growth window before V works again.
+            // 3 seconds is the cooldown and growth window before V works again; each use grows
+            // from 0.5 again.
             timer = 3;
+            t = 0;
+            mySphereCol.radius = 0.5f;
         }
 
         // Exact float compare; Mathf.Lerp clamps t at 1, so the radius reaches exactly 50 once t
@@ -35,7 +38,7 @@ public class OutlineDetector : MonoBehaviour
             mySphereCol.enabled = false;
             if (timer <= 0)
             {
-                // t resets only after the cooldown, so a new use grows from 0.5 again.
+                // t also resets once the cooldown is over.
                 t = 0;
             }
         }

@@ -211,6 +211,7 @@ public class PlayerStats : MonoBehaviour
         else if (health <= 20)
         {
             damageIndicator.SetActive(true);
+            damageIndicatorTimer = 0;
         }
             UpdateStats();
             UpdateStatsInv();        

@@ -165,11 +165,10 @@ public class RifleLogic : MonoBehaviour
                 }
 
             }
-            // Wood particles are created without a Destroy call, unlike the dirt and stone
-            // effects.
             if (hit.transform.CompareTag("Wood"))
             {
                 GameObject woodGO = Instantiate(woodParticles, hit.point, Quaternion.LookRotation(hit.normal));
+                Destroy(woodGO, 3f);
             }
             if (hit.transform.CompareTag("Dirt"))
             {

@@ -75,7 +75,8 @@ public class SleepingLogic : MonoBehaviour
             }
         }
 
-        if (playerInRange && Input.GetKeyDown(KeyCode.F)) //press F to pop to the next day;
+        // Sleeping only counts from 19.5, not 19 as the prompt uses.
+        if (playerInRange && Input.GetKeyDown(KeyCode.F) && s_lightMan.TimeOfDay >= 19.5 && s_lightMan.TimeOfDay <= 23.99f) //press F to pop to the next day;
         {
             timeToChange = true;
             dayFadeOut.SetActive(true);
@@ -97,8 +98,7 @@ public class SleepingLogic : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        // Entry only counts from 19.5, not 19 as the prompt uses.
-        if (other.CompareTag("Player") && s_lightMan.TimeOfDay >= 19.5 && s_lightMan.TimeOfDay <= 23.99f)
+        if (other.CompareTag("Player"))
         {
             playerInRange = true;
         }

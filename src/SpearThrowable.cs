@@ -52,10 +52,8 @@ public class SpearThrowable : MonoBehaviour
                 Stick();
             }
         }
-        // && binds tighter than ||, so isHarmless only guards the Leg case; Enemy, Head and Body
-        // hits run this block on every collision.
-        if(col.collider.CompareTag("Enemy") || col.collider.CompareTag("Head") || col.collider.CompareTag("Body")
-            || col.collider.CompareTag("Leg") && isHarmless == false)          //damaging an enemy, dealing damage based on hit area
+        if((col.collider.CompareTag("Enemy") || col.collider.CompareTag("Head") || col.collider.CompareTag("Body")
+            || col.collider.CompareTag("Leg")) && isHarmless == false)          //damaging an enemy, dealing damage based on hit area
                                                         //stop physics and parent to enemy to make it appear stuck in whatever it has hit
         {
             hitSomething = true;

@@ -28,5 +28,9 @@ public class SurvivalSenseLogic : MonoBehaviour
         {
             timer -= 1 * Time.deltaTime;
         }
+        else
+        {
+            survivalSenseActive = false;
+        }
     }
 }

@@ -23,7 +23,7 @@ public class WolfDetect : MonoBehaviour //wolf detect player instead of deer.
         agent = GetComponent<NavMeshAgent>();
         player = GameObject.Find("Player").GetComponent<Transform>();
         s_PStats = GameObject.Find("MasterLogic").GetComponent<PlayerStats>();
-        wolfAnimator.GetComponent<Animator>();
+        wolfAnimator = GetComponent<Animator>();
         wolfSnarl = GameObject.Find("WolfAudioSnarl").GetComponent<AudioSource>();
     }
 
@@ -47,8 +47,9 @@ public class WolfDetect : MonoBehaviour //wolf detect player instead of deer.
         {
             wolfAnimator.Play("a_Wolf_Run");
             agent.SetDestination(player.transform.position);
-            // Play is called every frame while in range, restarting the snarl each frame.
-            wolfSnarl.Play();
+            // Started only when not already playing, so the snarl is not restarted each frame.
+            if (!wolfSnarl.isPlaying)
+                wolfSnarl.Play();
             agent.speed = 10;
             agent.acceleration = 10;
         }

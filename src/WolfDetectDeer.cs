@@ -17,7 +17,7 @@ public class WolfDetectDeer : MonoBehaviour // wolf chasing after deer
         agent = GetComponent<NavMeshAgent>();
         // Only the first object named "Enemy" is used, found once at start.
         deer = GameObject.Find("Enemy").GetComponent<Transform>();
-        wolfAnimator.GetComponent<Animator>();
+        wolfAnimator = GetComponent<Animator>();
     }
 
     // Update is called once per frame

@@ -72,17 +72,17 @@ public class weaponChange : MonoBehaviour
                 selectedWeapon = 0;
                 SelectWeapon();
             }
-            if (Input.GetKeyDown("2"))
+            if (Input.GetKeyDown("2") && transform.childCount >= 2)
             {
                 selectedWeapon = 1;
                 SelectWeapon();
             }
-            if (Input.GetKeyDown("3"))
+            if (Input.GetKeyDown("3") && transform.childCount >= 3)
             {
                 selectedWeapon = 2;
                 SelectWeapon();
             }
-            if (Input.GetKeyDown("4"))
+            if (Input.GetKeyDown("4") && transform.childCount >= 4)
             {
                 selectedWeapon = 3;
                 SelectWeapon();

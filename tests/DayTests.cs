@@ -118,12 +118,11 @@ public class DayTests
         Assert.Equal((50f, false), (sense.radius, sense.enabled));
         Game.Press("v");
         Assert.False(sense.enabled);
-        Game.Run(1.5f);
-        Game.Press("v");
+        Game.Hold("v", 1.5f);
         Assert.True(sense.enabled);
         Game.Run(1.6f);
         Game.Run(7);
-        Assert.False(outline.enabled);
+        Assert.False(outline.enabled || Game.Get<SurvivalSenseLogic>("SurvivalSense").survivalSenseActive);
     }
 
     [Fact] // J34
