@@ -53,7 +53,6 @@ public class AnimalHealth : MonoBehaviour
         if (GetComponent<DeerWandertest>() != null) { _deerWandertest = GetComponent<DeerWandertest>(); }
         if (GetComponent<WolfChase>() != null) { _wolfChase = GetComponent<WolfChase>(); }
         if (GetComponent<WolfDetect>() != null) { _wolfDetect = GetComponent<WolfDetect>(); }
-        AudioSource animalAudio = animalDeathNoise.GetComponent<AudioSource>();
         // Fixed child path into the wolf rig; changing the hierarchy breaks this lookup when
         // wolfHasEyes is set.
         if (wolfHasEyes) { wolfEyes = gameObject.transform.GetChild(0).GetChild(0).GetChild(2).GetChild(0).GetChild(0).GetChild(0).gameObject; }

@@ -33,7 +33,6 @@ public class AxeLogic : MonoBehaviour
         anim = GetComponent<Animator>();
         fpsCam = GameObject.Find("Camera").GetComponent<Camera>();
         sfxMan = GameObject.Find("MasterLogic").GetComponent<SoundManager>();
-        AudioSource IAmobAudio = animalHarvestSound.GetComponent<AudioSource>();
     }
 
     void OnDisable()

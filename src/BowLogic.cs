@@ -44,7 +44,6 @@ public class BowLogic : MonoBehaviour
         arrowCountText = GameObject.Find("ArrowCount").GetComponent<Text>();
         myAnim = GetComponentInParent<Animator>();
         s_weaponChange = GameObject.Find("WeaponList").GetComponent<weaponChange>();
-        AudioSource bowBsound = bowArrow.GetComponent<AudioSource>();
     }
     private void Update()
     {

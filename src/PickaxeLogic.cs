@@ -36,9 +36,7 @@ public class PickaxeLogic : MonoBehaviour
         anim = GetComponent<Animator>();
         fpsCam = GameObject.Find("Camera").GetComponent<Camera>();
         s_weaponChange = GameObject.Find("WeaponList").GetComponent<weaponChange>();
-        pickaxeSound.GetComponent<AudioSource>();
         stoneBreakSFX = GameObject.Find("StoneSoundEffect");
-        animalHarvestSound.GetComponent<AudioSource>();
     }
 
     void OnDisable()
