@@ -177,8 +177,8 @@ public class RifleLogic : MonoBehaviour
             }
             if (hit.transform.CompareTag("StoneNode"))
             {
-                GameObject dirtGO = Instantiate(stoneParticles, hit.point, Quaternion.LookRotation(hit.normal));
-                Destroy(dirtGO, 3f);
+                GameObject stoneGO = Instantiate(stoneParticles, hit.point, Quaternion.LookRotation(hit.normal));
+                Destroy(stoneGO, 3f);
             }
         }    
     }

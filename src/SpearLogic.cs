@@ -22,7 +22,7 @@ public class SpearLogic : MonoBehaviour
 	public Transform spawn;
 	public Rigidbody spearOBJ;
 
-    private Transform playerRotation;
+    private Transform playerRef;
     private Camera mainCamera;
     public GameObject spearUI;
 	public Text spearCounterUI;
@@ -36,7 +36,7 @@ public class SpearLogic : MonoBehaviour
 	void Start()
 	{
         anim = GetComponent<Animator>();
-        playerRotation = GameObject.Find("Player").GetComponent<Transform>();
+        playerRef = GameObject.Find("Player").GetComponent<Transform>();
         s_PInv = GameObject.Find("MasterLogic").GetComponent<PlayerInventory>();
         mainCamera = GameObject.Find("Camera").GetComponent<Camera>();
 
@@ -140,7 +140,7 @@ public class SpearLogic : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
-            Quaternion playerRotation = this.playerRotation.rotation; //throw spear in direction player is facing
+            Quaternion playerRotation = playerRef.rotation; //throw spear in direction player is facing
             // Impulse scales with charge, e.g. charge 6.5 gives a force of 5 along the camera's
             // forward direction.
             Instantiate(spearOBJ, spawn.position, playerRotation).AddForce
