@@ -235,9 +235,9 @@ public class PlayerStats : MonoBehaviour
         UpdateStats();
         UpdateStatsInv();
         // The clamp runs after the bars update, so an overfilled value is drawn for one refresh.
-        if (thirst > 100)
+        if (thirst > maxThirst)
         {
-            thirst = 100;
+            thirst = maxThirst;
         }
     }
 
